@@ -142,9 +142,9 @@ namespace ResourceMgr
                 // Argumente einsetzen
                 if (null != lstArguments && lstArguments.Count > 0)
                 {
-                    // The placeholders are replaced in list order, so "%1" is replaced before
-                    // "%10" and will also change the start of "%10".
-                    for (int i = 0; i < lstArguments.Count; i++)
+                    // The placeholders are replaced from the last to the first, so "%10" is
+                    // replaced before "%1" can change its start.
+                    for (int i = lstArguments.Count - 1; i >= 0; i--)
                     {
                         // Nach %1, %2, ... ersetzen
                         strResult = strResult.Replace("%" + (i + 1), lstArguments[i]);
@@ -153,7 +153,7 @@ namespace ResourceMgr
             }
             catch (Exception)
             {
-                // NOP
+                strResult = "";
             }// try ... catch
 
             return strResult;
