@@ -79,8 +79,6 @@ namespace ResourceMgr
         {
             // Name der Resource - Datei
             String strApplication;
-            // Temporär zur Haltung eines Wertes zur Prüfung der Culture
-            String strTstString;
 
             if (null != m_objResourceMgr)
             {
@@ -109,7 +107,7 @@ namespace ResourceMgr
                 // CreateFileBasedResourceManager does not open any file itself. Reading the
                 // "VERIFY" key forces the lookup, so a missing culture file throws here and moves
                 // to the English branch.
-                strTstString = m_objResourceMgr.GetString("VERIFY");
+                m_objResourceMgr.GetString("VERIFY");
 
             }
             catch
