@@ -32,7 +32,7 @@ namespace ResourceMgr.Tests
         }// fnWrite()
         #endregion
 
-        #region jobs
+        #region lookups
         [Fact]
         public void OpenCultureReadsItsFile()
         {
